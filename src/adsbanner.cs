@@ -1,0 +1,30 @@
+using GoogleMobileAds.Api;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class adsbanner : MonoBehaviour
+{
+    void Start()
+    {
+        RequestBanner();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Requests one standard-size banner, anchored to the top edge, each time this object starts.
+    /// </summary>
+    private void RequestBanner()
+    {
+        string adUnitId = "ca-app-pub-";
+
+        BannerView bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+        AdRequest request = new AdRequest.Builder().Build();
+        bannerView.LoadAd(request);
+    }
+
+}

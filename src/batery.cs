@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+public class batery : MonoBehaviour
+{
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Shows device local time as zero-padded HH:MM, for example 09:05, refreshed every frame.
+        transform.GetComponent<Text>().text = DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00");
+    }
+}
