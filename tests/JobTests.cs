@@ -30,7 +30,7 @@ public class JobTests
         return new GameObject(name).AddComponent<T>();
     }
 
-    static void Touch(float x, float y, TouchPhase phase)
+    static void Finger(float x, float y, TouchPhase phase)
     {
         Engine.touches = new[] { new Touch { position = new Vector2(x, y), phase = phase } };
         Engine.Frame(0.02f);
@@ -325,8 +325,8 @@ public class JobTests
     public void DragPansAgainstTheFinger(float x, float xAfter, float zAfter)
     {
         TouchCamera kamera = Camera(new Vector3(x, 10, 0));
-        Touch(100, 100, TouchPhase.Began);
-        Touch(200, 120, TouchPhase.Moved);
+        Finger(100, 100, TouchPhase.Began);
+        Finger(200, 120, TouchPhase.Moved);
         Assert.Equal(xAfter, kamera.transform.position.x, 3);
         Assert.Equal(zAfter, kamera.transform.position.z, 3);
     }
@@ -342,8 +342,8 @@ public class JobTests
         BoxCollider cube = Add<BoxCollider>(begunOn);
         cube.size = new Vector3(10, 10, 10);
         cube.transform.position = new Vector3(100, 100, 50);
-        Touch(100, 100, TouchPhase.Began);
-        Touch(120, 120, TouchPhase.Moved);
+        Finger(100, 100, TouchPhase.Began);
+        Finger(120, 120, TouchPhase.Moved);
         Assert.Equal(0, kamera.transform.position.x, 3);
         Assert.Equal(after, kamera.transform.position.z, 3);
     }
