@@ -30,6 +30,7 @@ static class Program
     }
 
     static string Energy() => $"energy {PlayerPrefs.GetInt("enerji")}, bar width {enerjiBar.sizeDelta.x}";
+    static string Shown(GameObject o) => o.activeSelf ? "shown" : "hidden";
     static string Coins() => $"coins {PlayerPrefs.GetInt("Currency")}";
 
     // What the main menu scene holds, with its fields set as the scene sets them.
@@ -85,30 +86,30 @@ static class Program
         }
 
         MainMenu();
-        Show("first run", $"name panel {(isimPanel.gameObject.activeSelf ? "shown" : "hidden")}, car {PlayerPrefs.GetInt("SelectedPlayerCarIndex")}, {Energy()}, clock {saat.text}");
-        Show("mission marker", gorevIsareti.gameObject.activeSelf ? "shown" : "hidden");
+        Show("first run", $"name panel {Shown(isimPanel.gameObject)}, car {PlayerPrefs.GetInt("SelectedPlayerCarIndex")}, {Energy()}, clock {saat.text}");
+        Show("mission marker", Shown(gorevIsareti.gameObject));
         Show("difficulty 150 against car 0 (130)", "button " + Rgb(zorlukButonu.color));
 
         isimPanel.isim.text = "Ayşe";
         isimPanel.yap();
         MainMenu();
-        Show("name typed", $"id {PlayerPrefs.GetString("id")}, name panel {(isimPanel.gameObject.activeSelf ? "shown" : "hidden")}");
+        Show("name typed", $"id {PlayerPrefs.GetString("id")}, name panel {Shown(isimPanel.gameObject)}");
 
         colHaritasi.satinAl(500);
-        Show("buy map Col for 500", $"{Coins()}, map button {(colHaritasi.gameObject.activeSelf ? "shown" : "hidden")}");
+        Show("buy map Col for 500", $"{Coins()}, map button {Shown(colHaritasi.gameObject)}");
         for (int i = 0; i < 4; i++)
         {
             reklam.ShowAd("para");
         }
         Show("four ads watched for coins", Coins());
         colHaritasi.satinAl(500);
-        Show("buy map Col for 500", $"{Coins()}, map button {(colHaritasi.gameObject.activeSelf ? "shown" : "hidden")}");
+        Show("buy map Col for 500", $"{Coins()}, map button {Shown(colHaritasi.gameObject)}");
 
         GameObject ayarlar = new GameObject("Ayarlar");
         ayarlar.SetActive(false);
         butonlar.aktifDeaktif(ayarlar);
         butonlar.prefAcKapa("ses");
-        Show("settings and sound pressed", $"settings {(ayarlar.activeSelf ? "shown" : "hidden")}, ses {PlayerPrefs.GetInt("ses")}");
+        Show("settings and sound pressed", $"settings {Shown(ayarlar)}, ses {PlayerPrefs.GetInt("ses")}");
         butonlar.Rate();
         reklamlar.ShowBanner();
         reklamlar.HideAds();
@@ -122,7 +123,7 @@ static class Program
         PlayerPrefs.SetString("gorevZaman", "3");
         PlayerPrefs.SetInt("SelectedPlayerCarIndex", 1);
         MainMenu();
-        Show("mission stored", $"mission marker {(gorevIsareti.gameObject.activeSelf ? "shown" : "hidden")}, difficulty 150 against car 1 (160): button {Rgb(zorlukButonu.color)}");
+        Show("mission stored", $"mission marker {Shown(gorevIsareti.gameObject)}, difficulty 150 against car 1 (160): button {Rgb(zorlukButonu.color)}");
 
         butonlar.kariyerScene();
         Show("mission started", $"energy {PlayerPrefs.GetInt("enerji")}");
@@ -175,14 +176,14 @@ static class Program
         Show("mission paid", $"earned {son.kazanilan.GetComponent<Text>().text} in {son.sehir.GetComponent<Text>().text}, {son.iklim.GetComponent<Text>().text}; {Coins()}, mission city \"{PlayerPrefs.GetString("sehir")}\"");
 
         MainMenu();
-        Show("back in the menu", $"mission marker {(gorevIsareti.gameObject.activeSelf ? "shown" : "hidden")}, {Energy()}");
+        Show("back in the menu", $"mission marker {Shown(gorevIsareti.gameObject)}, {Energy()}");
         while (PlayerPrefs.GetInt("enerji") > 0)
         {
             butonlar.kariyerScene();
             MainMenu();
         }
         butonlar.kariyerScene();
-        Show("mission started with no energy", $"no-energy panel {(butonlar.enerjiyok.activeSelf ? "shown" : "hidden")}");
+        Show("mission started with no energy", $"no-energy panel {Shown(butonlar.enerjiyok)}");
         reklam.ShowAd("benzin");
         Show("ad watched for energy", $"energy {PlayerPrefs.GetInt("enerji")}");
 
