@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class GoogleMobileAdsShower : MonoBehaviour
 {
     public string bannerID;
-    public string interstitalID;
+    public string interstitalID = "ca-app-pub-0000000000000000/0000000000";
     public GoogleMobileAdsShower.AdType adType;
 
     // Use this for initialization
@@ -20,7 +20,7 @@ public class GoogleMobileAdsShower : MonoBehaviour
         // "kariyer".
         if (currentScene.name == "kariyer")
         {
-            interstitalAd = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
+            interstitalAd = new InterstitialAd(interstitalID);
             interstitalAd.LoadAd(new AdRequest.Builder().Build());
             // Started by name, so renaming ShowInderstitalDelayed means changing this string too.
             StartCoroutine("ShowInderstitalDelayed");
@@ -46,7 +46,7 @@ public class GoogleMobileAdsShower : MonoBehaviour
     public void ShowInterstital()
     {
 
-        interstitalAd = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
+        interstitalAd = new InterstitialAd(interstitalID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitalAd.LoadAd(request);
         StartCoroutine("ShowInderstitalDelayed");
@@ -74,8 +74,12 @@ public class GoogleMobileAdsShower : MonoBehaviour
     }
     private void OnDestroy()
     {
-        // Keeps the banner from staying on screen after this object is gone.
+        // Keeps the banner from staying on screen, or alive, after this object is gone.
         HideAds();
+        if (bannerAd != null)
+        {
+            bannerAd.Destroy();
+        }
     }
     public enum AdType
     {

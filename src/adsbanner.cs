@@ -4,6 +4,8 @@ using UnityEngine.UI;
 
 public class adsbanner : MonoBehaviour
 {
+    private BannerView bannerView;
+
     void Start()
     {
         RequestBanner();
@@ -22,9 +24,18 @@ public class adsbanner : MonoBehaviour
     {
         string adUnitId = "ca-app-pub-";
 
-        BannerView bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+        bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
+    }
+
+    private void OnDestroy()
+    {
+        // Releases the banner with this object, so a reloaded scene doesn't add another one.
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
     }
 
 }

@@ -15,6 +15,7 @@ public class batery : MonoBehaviour
     void Update()
     {
         // Shows device local time as zero-padded HH:MM, for example 09:05, refreshed every frame.
-        transform.GetComponent<Text>().text = DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00");
+        DateTime now = DateTime.Now;
+        transform.GetComponent<Text>().text = now.Hour.ToString("00") + ":" + now.Minute.ToString("00");
     }
 }

@@ -38,8 +38,9 @@ public class enerji : MonoBehaviour
         PlayerPrefs.Save();
 
         // A gap of a day or more prints as d.hh:mm:ss, which puts a '.' in the first four
-        // characters. Energy refills fully unless the gap is negative.
-        if (difference.ToString().Substring(0, 4).Contains("."))
+        // characters, and a negative gap starts with '-'; neither reads as hh:mm:ss. Energy
+        // refills fully unless the gap is negative.
+        if (difference.ToString().Substring(0, 4).Contains(".") || difference < TimeSpan.Zero)
         {
             PlayerPrefs.SetString("sysString", DateTime.Now.ToBinary().ToString());
             if (!difference.ToString().Substring(0, 4).Contains("-"))
@@ -50,9 +51,9 @@ public class enerji : MonoBehaviour
         }
         else if (long.Parse(difference.ToString().Substring(0, 2)) > 0)
         {
-            // Example: 2 h 35 min with energy 1 gives 2+1 ≤ 5, so energy becomes 1+2*2=5. The 35
+            // Example: 2 h 35 min with energy 1 gives 2*2+1 ≤ 5, so energy becomes 1+2*2=5. The 35
             // minutes then add one, but the cap holds it at 5.
-            if (long.Parse(difference.ToString().Substring(0, 2)) + PlayerPrefs.GetInt("enerji") > 5)
+            if (long.Parse(difference.ToString().Substring(0, 2)) * 2 + PlayerPrefs.GetInt("enerji") > 5)
             {
                 PlayerPrefs.SetInt("enerji", 5);
                 PlayerPrefs.Save();

@@ -1,4 +1,4 @@
-// Stand-in for the mobile ads service (GoogleMobileAds): no network; an ad loads at once, and loading, showing or hiding one prints a line.
+// Stand-in for the mobile ads service (GoogleMobileAds): no network; an ad loads at once, and loading, showing, hiding or destroying one prints a line.
 using System;
 
 namespace GoogleMobileAds.Common { }
@@ -39,6 +39,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => Console.WriteLine($"banner {adUnitId} loaded at {position}");
         public void Show() => Console.WriteLine($"banner {adUnitId} shown at {position}");
         public void Hide() => Console.WriteLine($"banner {adUnitId} hidden at {position}");
+        public void Destroy() => Console.WriteLine($"banner {adUnitId} destroyed at {position}");
     }
 
     public class InterstitialAd

@@ -79,7 +79,8 @@ public class JobTests
     [Theory]
     [InlineData(2 * 24 * 60, 0, 5)] // a day or more: full
     [InlineData(70, 1, 3)]          // whole hours, as the script counts them
-    [InlineData(3 * 60, 4, 5)]      // hours past the cap
+    [InlineData(2 * 60, 2, 5)]      // twice the hours past the cap
+    [InlineData(-3 * 60, 2, 2)]     // clock moved back: none
     [InlineData(45, 2, 3)]          // 30 minutes or more: one
     [InlineData(10, 2, 2)]          // under 30 minutes: none
     public void EnergyRefillsByTheTimeGone(int minutesAgo, int before, int after)
@@ -367,15 +368,17 @@ public class JobTests
         string interstitial = "interstitial ca-app-pub-0000000000000000/0000000000 shown full screen\n";
         string banner = "banner banner-1 loaded at Bottom\nbanner banner-1 shown at Bottom\n";
         Assert.Equal(interstitial + banner + "banner banner-1 hidden at Bottom\n" + interstitial + banner +
-            "banner banner-1 hidden at Bottom\n", screen.ToString().Replace("\r", ""));
+            "banner banner-1 hidden at Bottom\nbanner banner-1 destroyed at Bottom\n", screen.ToString().Replace("\r", ""));
     }
 
     [Fact]
-    public void TopBannerIsRequestedAtStart()
+    public void TopBannerIsRequestedAtStartAndDestroyedWithItsScene()
     {
         Add<adsbanner>("Banner");
         Engine.Frame(0.02f);
-        Assert.Equal("banner ca-app-pub- loaded at Top", screen.ToString().TrimEnd());
+        SceneManager.LoadScene("MainMenu");
+        Assert.Equal("banner ca-app-pub- loaded at Top\nbanner ca-app-pub- destroyed at Top",
+            screen.ToString().Replace("\r", "").TrimEnd());
     }
 
     [Fact]
