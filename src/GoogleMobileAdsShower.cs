@@ -10,7 +10,7 @@ public class GoogleMobileAdsShower : MonoBehaviour
 {
     public string bannerID;
     public string interstitalID = "ca-app-pub-0000000000000000/0000000000";
-    public GoogleMobileAdsShower.AdType adType;
+    public AdType adType;
 
     // Use this for initialization
     void Start()
@@ -30,12 +30,8 @@ public class GoogleMobileAdsShower : MonoBehaviour
     private InterstitialAd interstitalAd;
     public void ShowBanner()
     {
-        bannerAd = new
-
-        BannerView(bannerID, AdSize.SmartBanner, AdPosition.Bottom);
-        AdRequest request = new
-
-        AdRequest.Builder().Build();
+        bannerAd = new BannerView(bannerID, AdSize.SmartBanner, AdPosition.Bottom);
+        AdRequest request = new AdRequest.Builder().Build();
 
         bannerAd.LoadAd(request);
 
