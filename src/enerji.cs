@@ -24,11 +24,9 @@ public class enerji : MonoBehaviour
         currentDate = DateTime.Now;
 
         // sysString holds DateTime.ToBinary as text and is read back with FromBinary.
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
+        DateTime oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString")));
 
-        DateTime oldDate = DateTime.FromBinary(temp);
-
-        System.TimeSpan difference = currentDate.Subtract(oldDate);
+        TimeSpan difference = currentDate.Subtract(oldDate);
 
         // Offsets 0, 3 and 6 read hh, mm and ss from a gap under one day, such as
         // "02:35:10.1234567".
@@ -103,11 +101,8 @@ public class enerji : MonoBehaviour
 
         // Bar width is scaled by energy/5 from its current width. For example, 3 energy on a
         // 200-wide bar gives 120.
-        long a = PlayerPrefs.GetInt("enerji");
         RectTransform rt = gameObject.GetComponent<Image>().rectTransform;
-        float b = rt.rect.width;
-        float c = a / 5f;
-        rt.sizeDelta = new Vector2((b * c), rt.sizeDelta.y);
+        rt.sizeDelta = new Vector2(rt.rect.width * (PlayerPrefs.GetInt("enerji") / 5f), rt.sizeDelta.y);
     }
 
     // Update is called once per frame
