@@ -51,16 +51,16 @@ public class TouchCamera : MonoBehaviour
                 {
                     Vector2 newTouchPosition = Input.GetTouch(0).position;
 
-                    Vector3 go = anaPos.transform.position;
+                    Vector3 ana = anaPos.transform.position;
                     // Moves against the finger at 1/20 world unit per pixel on X/Z. For example, a
                     // 100 px swipe right shifts x by -5.
-                    Vector3 a = gameObject.transform.position - new Vector3((Input.GetTouch(0).position.x - oldTouchPositions[0].Value.x) / 20, 0, (Input.GetTouch(0).position.y - oldTouchPositions[0].Value.y) / 20);
+                    Vector3 newPosition = gameObject.transform.position - new Vector3((Input.GetTouch(0).position.x - oldTouchPositions[0].Value.x) / 20, 0, (Input.GetTouch(0).position.y - oldTouchPositions[0].Value.y) / 20);
 
                     // A step that would end 80 or more from anaPos is dropped, but the start point
                     // still advances.
-                    if (Vector3.Distance(a, go) < 80)
+                    if (Vector3.Distance(newPosition, ana) < 80)
                     {
-                        gameObject.transform.position = a;
+                        gameObject.transform.position = newPosition;
 
 
                     }
@@ -120,13 +120,13 @@ public class TouchCamera : MonoBehaviour
                             Vector3 ana = anaPos.transform.position;
                             // Screen axes are turned 45° onto the ground and follow the finger.
                             // For example, dx=dy=20 px gives (0, 0, 2).
-                            Vector3 go = gameObject.transform.position + new Vector3((Input.GetTouch(0).position.x - oldTouchPositions[0].Value.x - (Input.GetTouch(0).position.y - oldTouchPositions[0].Value.y)) / 20, 0, (Input.GetTouch(0).position.x - oldTouchPositions[0].Value.x + (Input.GetTouch(0).position.y - oldTouchPositions[0].Value.y)) / 20);
+                            Vector3 newPosition = gameObject.transform.position + new Vector3((Input.GetTouch(0).position.x - oldTouchPositions[0].Value.x - (Input.GetTouch(0).position.y - oldTouchPositions[0].Value.y)) / 20, 0, (Input.GetTouch(0).position.x - oldTouchPositions[0].Value.x + (Input.GetTouch(0).position.y - oldTouchPositions[0].Value.y)) / 20);
 
                             // This mode's limit is 60 units from anaPos, tighter than the 80 used
                             // for panning.
-                            if (Vector3.Distance(go, ana) < 60)
+                            if (Vector3.Distance(newPosition, ana) < 60)
                             {
-                                gameObject.transform.position = go;
+                                gameObject.transform.position = newPosition;
 
 
                             }
