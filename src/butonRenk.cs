@@ -12,17 +12,17 @@ public class butonRenk : MonoBehaviour
         int sel = PlayerPrefs.GetInt("SelectedPlayerCarIndex");
         // Colours the button by zorluk minus the selected car's maxspeed: above 40 red, above 10
         // orange, below -10 white, otherwise green. For example, 150-120=30 gives orange.
-        float g = HR_PlayerCars.Instance.cars[sel].playerCar.GetComponent<RCC_CarControllerV3>().maxspeed;
+        float maxspeed = HR_PlayerCars.Instance.cars[sel].playerCar.GetComponent<RCC_CarControllerV3>().maxspeed;
 
-        if (zorluk - g>40)
+        if (zorluk - maxspeed>40)
         {
             gameObject.GetComponent<Image>().color = new Color32(178, 42, 42, 255);
         }
-        else if (zorluk - g > 10)
+        else if (zorluk - maxspeed > 10)
         {
             gameObject.GetComponent<Image>().color = new Color32(225, 135, 0, 255);
         }
-        else if (zorluk - g<-10)
+        else if (zorluk - maxspeed<-10)
         {
             gameObject.GetComponent<Image>().color = Color.white;
         }
