@@ -33,7 +33,7 @@ public class countdown : MonoBehaviour
             {
                 timeLeft -= Time.deltaTime;
                 // Shown rounded, so 3.6 displays 4.
-                yazi.GetComponent<Text>().text = "" + timeLeft.ToString("0");
+                yazi.GetComponent<Text>().text = timeLeft.ToString("0");
             }
         }
 
